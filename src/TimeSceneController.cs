@@ -40,6 +40,8 @@ public class TimeSceneController : MonoBehaviour
 				NameRanks [4].fontSize = Screen.width / 12;
 				TimeLevelS = TimeLevel;
 				anim = GetComponent<Animator> ();
+				interstital = (AdmobVNTIS_Interstitial)GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent ("AdmobVNTIS_Interstitial");
+				interstital.prepareInterstitial ();
 		}
         public static int index;
         /// <summary>
