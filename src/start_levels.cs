@@ -98,6 +98,7 @@ public class start_levels : MonoBehaviour
             if (!MenuButton.TimeLevelsBool)
             {
                 MenuButton.AnimMenu.SetInteger("Play", 2);
+                EndMenu = true;
             }
             else
             {
@@ -109,7 +110,6 @@ public class start_levels : MonoBehaviour
                 }
                 TimeLevelAnim.LVL_timeS.GetComponent<Animator>().Play("goLvl1_End");
             }
-            EndMenu = true;
             Finish = 10;
         }
 
