@@ -1,0 +1,67 @@
+using UnityEngine;
+using Xunit;
+
+public class TimedTests : Play
+{
+	/// <summary>Enters timed mode with Random seeded so that both runs draw levels with a solution.</summary>
+	void Enter ()
+	{
+		Start (("SpriteRank", 5), ("Lvlcompleted", ",1"));
+		Random.InitState (35);
+		Game.Tap ("splitter");
+		Game.Wait (0.5f);
+	}
+
+	/// <summary>Presses start, lingers, and plays the five levels drawn.</summary>
+	void Run (float linger = 0)
+	{
+		Game.Touch (450, 1075);
+		Game.Wait (linger);
+		foreach (int level in TimeSceneController.RandomLvls) {
+			Game.Wait (0.1f);
+			Solve ("Time " + level);
+			Game.Wait (1);
+		}
+	}
+
+	static string Text (string name) => GameObject.Find (name).GetComponent<GUIText> ().text;
+
+	[Fact]
+	public void ARunPlaysFiveDistinctLevelsThenShowsTheResultsAndBackReturnsToTheMenu ()
+	{
+		Enter ();
+		Assert.Contains ("scene 1 loaded", Printed ());
+		Assert.Equal (new[] { 1, 2, 4, 3, 9 }, TimeSceneController.RandomLvls);
+		Run ();
+		Assert.Equal (5, TimeSceneController.index);
+		Assert.Contains ("Result table: plays Restart Table", Printed ());
+		Assert.Matches ("^Last : 1[0-9] sec.$", Text ("last"));
+		Assert.Equal (Text ("last").Replace ("Last", "Best"), Text ("best"));
+		Assert.Equal ("KISS time", Text ("rank"));
+		Assert.Equal ("time rank 3", Sprite ("RankIcon"));
+		Assert.InRange (PlayerPrefs.GetInt ("Time"), 10, 19);
+		Game.Touch (270, 1075);
+		Game.Wait (1);
+		Assert.Contains ("scene 0 loaded", Printed ());
+		Assert.NotNull (GameObject.Find ("classic"));
+		Assert.Equal (",1", PlayerPrefs.GetString ("Lvlcompleted"));
+	}
+
+	[Fact]
+	public void TheSecondRunShowsTheAdAndTheBestTimeStays ()
+	{
+		Enter ();
+		Run ();
+		int best = PlayerPrefs.GetInt ("Time");
+		Assert.DoesNotContain ("ad:", Printed ());
+		Game.Touch (450, 1075);
+		Run (200);
+		string printed = Printed ();
+		Assert.Contains ("ad: interstitial shown", printed);
+		Assert.DoesNotContain ("Exception", printed);
+		Assert.Equal (best, PlayerPrefs.GetInt ("Time"));
+		Assert.Equal ("Best : " + best + " sec.", Text ("best"));
+		Assert.Matches ("^Last : 2[01][0-9] sec.$", Text ("last"));
+		Assert.Equal ("KISS time", Text ("rank"));
+	}
+}
