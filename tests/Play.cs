@@ -63,6 +63,7 @@ public abstract class Play : IDisposable
 	static Dictionary<string, string> solutions = new Dictionary<string, string> {
 		["Classic 1"] = "33 34 35 36 37 38",
 		["Classic 2"] = "23 24 25 26 27 28 | 43 44 45 46 47 48",
+		["Tunel 1"] = "23 24 25 26 36 47 48 49 | 33 34 35 | 43 44 45 46 36 27 28 29",
 		["Time 1"] = "33 43 32 22 12 3 4 5 6 7 8 18 28 37 48 57 56 | 24 25 26 36 47 | 35 45 55 66 67 68 58 | 44 54 64 63 52 42 32 23 13 14 15 16 17",
 		["Time 2"] = "33 24 13 3 12 22 | 34 25 15 16 17 28 38 48 | 45 35 26 27 37 47 57 58 49 39 29 18 8 7 6 5 4 13 23 32 42 52 63 | 54 55 46 36 | 53 64 65 66 67 68",
 		["Time 3"] = "25 24 33 43 53 | 34 44 54 64 63 52 42 32 22 12 3 4 5 6 7 8 18 29 | 45 55 66 | 26 27 37 48 57 | 36 47 56 67 68 58 49 38 28 17 16 15 14 13 23",
@@ -79,7 +80,23 @@ public abstract class Play : IDisposable
 			Game.Drag (drag.Split (' ', StringSplitOptions.RemoveEmptyEntries).Select (int.Parse).ToArray ());
 	}
 
-	protected static GameObject Cell (int n) => start_levels.prefabsS [n];
+	/// <summary>Taps a pack and one of its levels.</summary>
+	protected static void Level (string pack, int level)
+	{
+		Game.Tap (pack);
+		Game.Tap (level.ToString ());
+	}
+
+	/// <summary>Finishes a level and waits for its clips to clear the board.</summary>
+	protected static void Finish (string level)
+	{
+		Solve (level);
+		Game.Wait (1);
+	}
+
+	protected static string Tag (int cell) => start_levels.prefabsS [cell].tag;
+
+	protected static bool Shown (string name) => GameObject.Find (name) != null;
 
 	protected static string Sprite (string name) => GameObject.Find (name).GetComponent<SpriteRenderer> ().sprite.name;
 }

@@ -64,4 +64,33 @@ public class TimedTests : Play
 		Assert.Matches ("^Last : 2[01][0-9] sec.$", Text ("last"));
 		Assert.Equal ("KISS time", Text ("rank"));
 	}
+
+	[Fact]
+	public void PauseStopsTheTimerRetryClearsTheLinesAndRestartGoesBackToTheStartScreen ()
+	{
+		Enter ();
+		Game.Touch (450, 1075);
+		Game.Wait (2);
+		Assert.Equal ("2", Text ("timer"));
+		Game.Touch (450, 1227);
+		Assert.True (Shown ("FlashPause"));
+		Game.Wait (3);
+		Assert.Equal ("2", Text ("timer"));
+		Game.Touch (450, 1227);
+		Assert.False (Shown ("FlashPause"));
+		Game.Drag (33, 43);
+		Assert.Equal ("red", Tag (43));
+		Game.Touch (360, 1227);
+		Game.Wait (0.1f);
+		Assert.Equal ("Grid", Tag (43));
+		Game.Touch (270, 1227);
+		Game.Wait (1);
+		Assert.Equal (0, TimeSceneController.inst);
+		Assert.Equal ("no board\n", Game.Board ());
+		Assert.False (Shown ("pause"));
+		Assert.Equal ("", Text ("timer"));
+		Game.Touch (450, 1075);
+		Game.Wait (0.1f);
+		Assert.Equal (1, TimeSceneController.index);
+	}
 }
