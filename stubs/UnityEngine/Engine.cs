@@ -37,10 +37,7 @@ namespace UnityEngine
 		/// <summary>Replaces the running scene, but for the objects kept by DontDestroyOnLoad.</summary>
 		public static void LoadScene (int index)
 		{
-			foreach (GameObject go in objects.Where (o => !o.Kept).ToList ()) {
-				go.destroyed = true;
-				objects.Remove (go);
-			}
+			objects.RemoveAll (o => !o.Kept);
 			GUI.pressed = null;
 			scenes [index] ();
 			Print ("scene " + index + " loaded");
@@ -60,7 +57,7 @@ namespace UnityEngine
 
 		static bool Alive (Behaviour b)
 		{
-			return !b.gameObject.destroyed && b.gameObject.activeInHierarchy && b.enabled && objects.Contains (b.gameObject);
+			return b.gameObject.activeInHierarchy && b.enabled && objects.Contains (b.gameObject);
 		}
 
 		public static void Frame ()
@@ -103,7 +100,6 @@ namespace UnityEngine
 			while (toDestroy.Count > 0) {
 				GameObject go = toDestroy [0];
 				toDestroy.RemoveAt (0);
-				go.destroyed = true;
 				objects.Remove (go);
 				go.transform.parent = null;
 				foreach (Transform child in go.transform.children.ToList ())

@@ -92,7 +92,7 @@ namespace UnityEngine
 		public bool activeSelf = true;
 		public Transform transform;
 		internal List<Component> components = new List<Component> ();
-		internal bool keep, destroyed;
+		internal bool keep;
 
 		public GameObject (string name)
 		{
