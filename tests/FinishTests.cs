@@ -4,8 +4,6 @@ using Xunit;
 
 public class FinishTests : Play
 {
-	static string Text (string name) => GameObject.Find (name).GetComponent<GUIText> ().text;
-
 	static string Done (int from, int to) => string.Concat (Enumerable.Range (from, to - from + 1).Select (n => "," + n));
 
 	[Fact]

@@ -99,4 +99,6 @@ public abstract class Play : IDisposable
 	protected static bool Shown (string name) => GameObject.Find (name) != null;
 
 	protected static string Sprite (string name) => GameObject.Find (name).GetComponent<SpriteRenderer> ().sprite.name;
+
+	protected static string Text (string name) => GameObject.Find (name).GetComponent<GUIText> ().text;
 }

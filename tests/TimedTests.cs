@@ -24,8 +24,6 @@ public class TimedTests : Play
 		}
 	}
 
-	static string Text (string name) => GameObject.Find (name).GetComponent<GUIText> ().text;
-
 	[Fact]
 	public void ARunPlaysFiveDistinctLevelsThenShowsTheResultsAndBackReturnsToTheMenu ()
 	{
