@@ -215,6 +215,7 @@ public class BlueСontreoller : MonoBehaviour {
                 Tunel.GetComponent<TunelScripts>().lineTunel[i].color = Color.white;
             }}
             FixBug = false;
+            TinelActive = false;
         }
 
         // The lists are trimmed only after the loop, so the loop's indices stay valid while it

@@ -169,6 +169,7 @@ public class GreenСontreoller : MonoBehaviour {
 				}
 			}
 			FixBug = false;
+			TinelActive = false;
 		}
 		// Keeps entries 0..index. For example, index 2 on a five-cell path leaves three, and index
 		// -1 empties both lists.

@@ -206,6 +206,7 @@ public class OrangeСontreoller : MonoBehaviour
                 }
 
                 FixBug = false;
+                TinelActive = false;
             }
 
             // Removal comes after the loop, which indexes both lists by position.

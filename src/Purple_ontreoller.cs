@@ -205,6 +205,7 @@ public class PurpleСontreoller : MonoBehaviour
                 }
 
                 FixBug = false;
+                TinelActive = false;
             }
 
             // Removal comes after the loop, which indexes both lists by position.

@@ -165,6 +165,7 @@ public class RedСontreoller : MonoBehaviour
                                         }
                                 }
                                 FixBug = false;
+                                TinelActive = false;
                         }
 
 				// Each predicate compares the item's own list position with index, so exactly the

@@ -145,6 +145,7 @@ public class TurqСontreoller : MonoBehaviour {
             }
             // Cleared once the cut reaches the tunnel, so the tunnel can be entered again.
             FixBug = false;
+            TinelActive = false;
         }
         // очистка
 

@@ -112,4 +112,20 @@ public class BoardTests : Play
 		Assert.Equal ("Grid", Tag (28));
 		Assert.Equal ("purple", Tag (47));
 	}
+
+	[Theory]
+	[InlineData (4, "red", new[] { 25, 26, 27, 37, 27, 28 })]
+	[InlineData (4, "purple", new[] { 36, 47, 37, 47, 48 })]
+	[InlineData (10, "turquoise", new[] { 26, 27, 37, 48, 38, 48, 47 })]
+	[InlineData (10, "orange", new[] { 36, 37, 48, 38, 48, 47 })]
+	[InlineData (22, "green", new[] { 36, 35, 34, 44, 33, 44, 43 })]
+	[InlineData (25, "blue", new[] { 26, 27, 28, 29, 39, 29, 30 })]
+	public void ACutBackBeforeATunnelLeavesItSoAStraightStepIsTakenAgain (int level, string colour, int[] cells)
+	{
+		Start ();
+		Level ("tunel", level);
+		Game.Drag (cells);
+		Assert.Equal (colour, Tag (cells [^1]));
+		Assert.Equal ("255 255 255 255", Arms (cells [^3]));
+	}
 }
