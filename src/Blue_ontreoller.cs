@@ -114,12 +114,14 @@ public class BlueСontreoller : MonoBehaviour {
                             else if (hit.collider.gameObject.tag == "blue_End")
                             {
                                 pos_last = hit.collider.gameObject.transform.position; //геттаем позицию для последующего преоабразование (fabs)
-                                if (Mathf.Abs(pos_first.x - pos_last.x) < 1f * ScaleIndex && Mathf.Abs(pos_first.y - pos_last.y) < 1.2f * ScaleIndex){ //мат. определение, пересечено ли по квадрату, или по диагонали
+                                if (Mathf.Abs(pos_first.x - pos_last.x) < 1f * ScaleIndex && Mathf.Abs(pos_first.y - pos_last.y) < 1.2f * ScaleIndex && !(TinelActive && pos_first.x == pos_last.x)){ //мат. определение, пересечено ли по квадрату, или по диагонали
                                     // Marks blue as connected. Global_move sets it back to 0 when
                                     // blue is pressed again.
                                     start_levels.CountColor6 = 1;
                                     SoundScript.audio.PlayOneShot(SoundScript.Pucks, 0.7f);
                                     Line_Rotate();
+                                    // From inside a tunnel only a diagonal step reaches the end, and it leaves the tunnel.
+                                    if (TinelActive) Tunel_End();
                                     // The end cell keeps its own tag. Destroy never retags
                                     // blue_End or Tunel cells.
                                     RadGrid.Add(hit.collider.gameObject);

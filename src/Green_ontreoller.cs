@@ -80,11 +80,13 @@ public class GreenСontreoller : MonoBehaviour {
 					{
 						                
 						pos_last = collider_raykast.collider.gameObject.transform.position;
-						if (Mathf.Abs(pos_first.x - pos_last.x) < 1f * ScaleIndex && Mathf.Abs(pos_first.y - pos_last.y) < 1.2f * ScaleIndex)
+						if (Mathf.Abs(pos_first.x - pos_last.x) < 1f * ScaleIndex && Mathf.Abs(pos_first.y - pos_last.y) < 1.2f * ScaleIndex && !(TinelActive && pos_first.x == pos_last.x))
 						{
 							start_levels.CountColor5 = 1;
 							SoundScript.audio.PlayOneShot(SoundScript.Pucks, 0.7f);
 							Line_Rotate();
+							// From inside a tunnel only a diagonal step reaches the end, and it leaves the tunnel.
+							if (TinelActive) Tunel_End();
 							RadGrid.Add(collider_raykast.collider.gameObject);
 							index = RadGrid.IndexOf(collider_raykast.collider.gameObject);
 							

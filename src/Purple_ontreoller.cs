@@ -107,13 +107,15 @@ public class PurpleСontreoller : MonoBehaviour
 										{
 												pos_last = ray.collider.gameObject.transform.position;
 
-                                                if (Mathf.Abs(pos_first.x - pos_last.x) < 1 * ScaleIndex && Mathf.Abs(pos_first.y - pos_last.y) < 1.2f * ScaleIndex)
+                                                if (Mathf.Abs(pos_first.x - pos_last.x) < 1 * ScaleIndex && Mathf.Abs(pos_first.y - pos_last.y) < 1.2f * ScaleIndex && !(TinelActive && pos_first.x == pos_last.x))
 												{
                                                         // The endpoint keeps its tag; miss then stops
                                                         // drawing until release.
                                                         start_levels.CountColor3 = 1;
                                                         SoundScript.audio.PlayOneShot(SoundScript.Pucks, 0.7f);
                                                         Line_Rotate();
+                                                        // From inside a tunnel only a diagonal step reaches the end, and it leaves the tunnel.
+                                                        if (TinelActive) Tunel_End();
 
                                                         RadGrid.Add(ray.collider.gameObject);
                                                         index = RadGrid.IndexOf(ray.collider.gameObject);

@@ -85,12 +85,14 @@ public class RedСontreoller : MonoBehaviour
                                                 pos_first = hit.collider.gameObject.transform.position;
 										} else if (hit.collider.gameObject.tag == "red_End") {
                                                 pos_last = hit.collider.gameObject.transform.position;
-                                                    if (Mathf.Abs (pos_first.x - pos_last.x) < 1 *ScaleIndex && Mathf.Abs (pos_first.y - pos_last.y) < 1.2f *ScaleIndex) {
+                                                    if (Mathf.Abs (pos_first.x - pos_last.x) < 1 *ScaleIndex && Mathf.Abs (pos_first.y - pos_last.y) < 1.2f *ScaleIndex && !(TinelActive && pos_first.x == pos_last.x)) {
                                                             // The end cell keeps its "red_End" tag, and miss
                                                             // then blocks further drawing until release.
                                                             start_levels.CountColor2=1;
                                                             SoundScript.audio.PlayOneShot (SoundScript.Pucks, 0.7f);
                                                             Line_Rotate ();
+                                                            // From inside a tunnel only a diagonal step reaches the end, and it leaves the tunnel.
+                                                            if (TinelActive) Tunel_End ();
                                                             RadGrid.Add (hit.collider.gameObject);
                                                             index = RadGrid.IndexOf (hit.collider.gameObject);
                                                             pos_first = hit.collider.gameObject.transform.position;

@@ -128,4 +128,16 @@ public class BoardTests : Play
 		Assert.Equal (colour, Tag (cells [^1]));
 		Assert.Equal ("255 255 255 255", Arms (cells [^3]));
 	}
+
+	[Theory]
+	[InlineData (1, new[] { 33, 24, 25, 26, 36, 35 })]
+	[InlineData (2, new[] { 34, 25, 26, 27, 37, 36 })]
+	[InlineData (17, new[] { 6, 5, 4, 13, 23, 32, 43, 44 })]
+	public void AStraightStepOutOfATunnelDoesNotConnectTheEnd (int level, int[] cells)
+	{
+		Start ();
+		Level ("tunel", level);
+		Game.Drag (cells);
+		Assert.Equal (0, start_levels.CountColor1 + start_levels.CountColor2 + start_levels.CountColor3);
+	}
 }
