@@ -3,11 +3,11 @@ using Xunit;
 
 public class TimedTests : Play
 {
-	/// <summary>Enters timed mode with Random seeded so that both runs draw levels with a solution.</summary>
-	void Enter ()
+	/// <summary>Enters timed mode with Random seeded: 35 draws levels with a solution for both runs, 4 draws level 13 first.</summary>
+	void Enter (int seed = 35)
 	{
 		Start (("SpriteRank", 5), ("Lvlcompleted", ",1"));
-		Random.InitState (35);
+		Random.InitState (seed);
 		Game.Tap ("splitter");
 		Game.Wait (0.5f);
 	}
@@ -90,5 +90,16 @@ public class TimedTests : Play
 		Game.Touch (450, 1075);
 		Game.Wait (0.1f);
 		Assert.Equal (1, TimeSceneController.index);
+	}
+
+	[Fact]
+	public void Level13HasPurplesEndOnTheBoardAndCanBeFinished ()
+	{
+		Enter (4);
+		Game.Touch (450, 1075);
+		Game.Wait (0.1f);
+		Solve ("Time 13");
+		Game.Wait (1);
+		Assert.Equal (1, TimeSceneController.Number_level_time);
 	}
 }
