@@ -91,7 +91,7 @@ public class TimeSceneController : MonoBehaviour
                             RankIcon.sprite = IconRank[0];
                             NameRanks[2].text = "Temporal kid";
                         }
-                        else  if (PlayerPrefs.GetInt("Time") > 130)
+                        else  if (PlayerPrefs.GetInt("Time") > 90)
                         {
 
                             NameRanks[0].text = "Next rank will be gained\nif you complete levels in 90 sec.";

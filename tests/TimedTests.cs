@@ -64,6 +64,17 @@ public class TimedTests : Play
 	}
 
 	[Fact]
+	public void ABestTimeFrom91To130RanksStylish ()
+	{
+		Enter ();
+		PlayerPrefs.SetInt ("Time", 130);
+		Run (130);
+		Assert.Equal ("Best : 130 sec.", Text ("best"));
+		Assert.Equal ("Stylish time", Text ("rank"));
+		Assert.Equal ("time rank 2", Sprite ("RankIcon"));
+	}
+
+	[Fact]
 	public void PauseStopsTheTimerRetryClearsTheLinesAndRestartGoesBackToTheStartScreen ()
 	{
 		Enter ();
