@@ -222,8 +222,8 @@ public class BlueСontreoller : MonoBehaviour {
 
         // The lists are trimmed only after the loop, so the loop's indices stay valid while it
         // runs.
-        RadGrid.RemoveAll(Funck1);
-        RadLine.RemoveAll(Funck);
+        RadGrid.RemoveAll(GridAfterIndex);
+        RadLine.RemoveAll(LineAfterIndex);
 
     }
 
@@ -275,7 +275,7 @@ public class BlueСontreoller : MonoBehaviour {
     /// <summary>
     /// True for segments after the kept tip, i.e. at position index + 1 or later.
     /// </summary>
-    bool Funck(GameObject obj)
+    bool LineAfterIndex(GameObject obj)
     {
         if (RadLine.IndexOf(obj) >= (index + 1))
         {
@@ -286,7 +286,7 @@ public class BlueСontreoller : MonoBehaviour {
     } // провекра на неиндекс обьектов в листе RadLine.
 
 
-    bool Funck1(GameObject obj)
+    bool GridAfterIndex(GameObject obj)
     {
         if (RadGrid.IndexOf(obj) >= (index + 1))
         {

@@ -175,8 +175,8 @@ public class GreenСontreoller : MonoBehaviour {
 		}
 		// Keeps entries 0..index. For example, index 2 on a five-cell path leaves three, and index
 		// -1 empties both lists.
-		RadGrid.RemoveAll(Funck1);
-	    RadLine.RemoveAll(Funck);
+		RadGrid.RemoveAll(GridAfterIndex);
+	    RadLine.RemoveAll(LineAfterIndex);
 	}
 	/// <summary>
 	/// Colours lineTunel[TunelRot - 1], the side the path entered by. Only diagonal steps update
@@ -227,13 +227,13 @@ public class GreenСontreoller : MonoBehaviour {
 			Tunel.GetComponent<TunelScripts>().lineTunel[1].color = new Color32(100,193,82,255);
 		}
 	}
-	private bool Funck(GameObject obj){
+	private bool LineAfterIndex(GameObject obj){
 		if (RadLine.IndexOf(obj) >= index+1)
 			return true;
 		else
 			return false;
 	}
-	private bool Funck1(GameObject obj){
+	private bool GridAfterIndex(GameObject obj){
 		if (RadGrid.IndexOf(obj) >= index+1)
 			return true;
 		else

@@ -212,8 +212,8 @@ public class OrangeСontreoller : MonoBehaviour
             }
 
             // Removal comes after the loop, which indexes both lists by position.
-            RadGrid.RemoveAll(Funck1);
-            RadLine.RemoveAll(Funck);
+            RadGrid.RemoveAll(GridAfterIndex);
+            RadLine.RemoveAll(LineAfterIndex);
             
     }
 
@@ -273,14 +273,14 @@ public class OrangeСontreoller : MonoBehaviour
 	 /// <summary>
 	 /// True for entries at position index+1 or later; IndexOf uses the first match.
 	 /// </summary>
-	 bool Funck(GameObject obj) 
+	 bool LineAfterIndex(GameObject obj) 
 	{
 				 if (RadLine.IndexOf (obj) >= index + 1)
 						return true;
 				 return false;
 	}
 
-	 bool Funck1(GameObject obj) 
+	 bool GridAfterIndex(GameObject obj) 
 	{
 				 if (RadGrid.IndexOf (obj) >= index + 1)
 						return true;

@@ -211,8 +211,8 @@ public class PurpleСontreoller : MonoBehaviour
             }
 
             // Removal comes after the loop, which indexes both lists by position.
-            RadGrid.RemoveAll(Funck1);
-            RadLine.RemoveAll(Funck);
+            RadGrid.RemoveAll(GridAfterIndex);
+            RadLine.RemoveAll(LineAfterIndex);
             
     }
 
@@ -272,14 +272,14 @@ public class PurpleСontreoller : MonoBehaviour
 	 /// <summary>
 	 /// True for entries at position index+1 or later; IndexOf uses the first match.
 	 /// </summary>
-	 bool Funck(GameObject obj) 
+	 bool LineAfterIndex(GameObject obj) 
 	{
 				 if (RadLine.IndexOf (obj) >= index + 1)
 						return true;
 				 return false;
 	}
 
-	 bool Funck1(GameObject obj) 
+	 bool GridAfterIndex(GameObject obj) 
 	{
 				 if (RadGrid.IndexOf (obj) >= index + 1)
 						return true;

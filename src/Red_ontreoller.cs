@@ -172,8 +172,8 @@ public class RedСontreoller : MonoBehaviour
 
 				// Each predicate compares the item's own list position with index, so exactly the
 				// entries after index are removed.
-				RadGrid.RemoveAll (Funck1);
-				RadLine.RemoveAll (Funck);
+				RadGrid.RemoveAll (GridAfterIndex);
+				RadLine.RemoveAll (LineAfterIndex);
 		}
 
 
@@ -220,7 +220,7 @@ public class RedСontreoller : MonoBehaviour
 		 /// <summary>
 		 /// Predicate for RadLine.RemoveAll; it is true for positions past index.
 		 /// </summary>
-		 bool Funck (GameObject obj)
+		 bool LineAfterIndex (GameObject obj)
 		{
 				if (RadLine.IndexOf (obj) >= index + 1) {
 						return true;
@@ -228,7 +228,7 @@ public class RedСontreoller : MonoBehaviour
 				return false;
 		}
 
-		 bool Funck1 (GameObject obj)
+		 bool GridAfterIndex (GameObject obj)
 		{
 				if (RadGrid.IndexOf (obj) >= index + 1) {
 						return true;

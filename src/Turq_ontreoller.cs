@@ -151,8 +151,8 @@ public class TurqСontreoller : MonoBehaviour {
         }
         // очистка
 
-        RadGrid.RemoveAll(Funck1);
-        RadLine.RemoveAll(Funck);
+        RadGrid.RemoveAll(GridAfterIndex);
+        RadLine.RemoveAll(LineAfterIndex);
 
     }
     //-------Вход в тунель
@@ -193,14 +193,14 @@ public class TurqСontreoller : MonoBehaviour {
     }
     // освфбождение
 
-    bool Funck(GameObject obj) {
+    bool LineAfterIndex(GameObject obj) {
         // Marks the entries after index for removal.
         if (RadLine.IndexOf(obj) >= index + 1)
             return true;
         else
             return false;
     }
-    bool Funck1(GameObject obj) {
+    bool GridAfterIndex(GameObject obj) {
         if (RadGrid.IndexOf(obj) >= index + 1)
             return true;
         else
