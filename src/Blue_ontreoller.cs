@@ -20,7 +20,7 @@ public class BlueСontreoller : MonoBehaviour {
     int TunelIndex = -10;
     int TunelRot;
     bool TinelActive;
-    bool FixBug;
+    bool TunelCrossed;
     /// <summary>
     /// Scales the neighbour limits. At 0.7 a step is accepted only when |dx| &lt; 0.7 and |dy| &lt;
     /// 0.84.
@@ -139,11 +139,11 @@ public class BlueСontreoller : MonoBehaviour {
                                     if (pos_first.y > pos_last.y && pos_first.x == pos_last.x){
                                     } else if (pos_first.y < pos_last.y && pos_first.x == pos_last.x) { } else
                                     {
-                                        // FixBug means this tunnel has already been crossed.
+                                        // This tunnel has already been crossed.
                                         // Entering it again removes the tunnel entry and
                                         // everything after it (Destroy starts at TunelIndex) and
                                         // locks the drag.
-                                        if (FixBug)
+                                        if (TunelCrossed)
                                         {
                                             index = TunelIndex -1;
                                             Destroy();
@@ -216,7 +216,7 @@ public class BlueСontreoller : MonoBehaviour {
             {
                 Tunel.GetComponent<TunelScripts>().lineTunel[i].color = Color.white;
             }}
-            FixBug = false;
+            TunelCrossed = false;
             TinelActive = false;
         }
 
@@ -252,7 +252,7 @@ public class BlueСontreoller : MonoBehaviour {
     /// arm 2.
     /// </summary>
     void Tunel_End() {
-        FixBug = true;
+        TunelCrossed = true;
         TinelActive = false;
         if (TunelRot == 1)
         {

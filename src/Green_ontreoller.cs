@@ -8,7 +8,7 @@ public class GreenСontreoller : MonoBehaviour {
 	private int TunelRot = 0;
 	
 	private bool TinelActive = false;
-	private bool FixBug = false;
+	private bool TunelCrossed = false;
 	private int TunelIndex = -10;
 
 	private int index;
@@ -106,7 +106,7 @@ public class GreenСontreoller : MonoBehaviour {
 							{
 								
 							}
-							else if (FixBug)
+							else if (TunelCrossed)
 							{
 								// Meeting a tunnel again after leaving one cuts the path back to
 								// just before that tunnel's entry and stops drawing.
@@ -170,7 +170,7 @@ public class GreenСontreoller : MonoBehaviour {
 					Tunel.GetComponent<TunelScripts>().lineTunel[i].color = Color.white;
 				}
 			}
-			FixBug = false;
+			TunelCrossed = false;
 			TinelActive = false;
 		}
 		// Keeps entries 0..index. For example, index 2 on a five-cell path leaves three, and index
@@ -208,7 +208,7 @@ public class GreenСontreoller : MonoBehaviour {
 	/// </summary>
 	private void Tunel_End()
 	{
-		FixBug = true;
+		TunelCrossed = true;
 		TinelActive = false;
 		if (TunelRot == 1)
 		{

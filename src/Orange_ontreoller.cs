@@ -18,7 +18,7 @@ public class OrangeСontreoller : MonoBehaviour
 	private int TunelRot;
 
 	private bool TinelActive;
-	private bool FixBug;
+	private bool TunelCrossed;
 	
     private int index;
 	private int indexRed;
@@ -131,9 +131,9 @@ public class OrangeСontreoller : MonoBehaviour
 												{
 														if (pos_first.y > pos_last.y && pos_first.x == pos_last.x || pos_first.y < pos_last.y && pos_first.x == pos_last.x)
 														{ }
-														else if(FixBug)
+														else if(TunelCrossed)
 														{
-																// FixBug means the tunnel was already exited, so
+																// The tunnel was already exited, so
 																// touching it again cuts the path back to before the
 																// tunnel and stops drawing.
 																index=TunelIndex-1;
@@ -207,7 +207,7 @@ public class OrangeСontreoller : MonoBehaviour
                         Tunel.GetComponent<TunelScripts>().lineTunel[i].color = Color.white;
                 }
 
-                FixBug = false;
+                TunelCrossed = false;
                 TinelActive = false;
             }
 
@@ -246,7 +246,7 @@ public class OrangeСontreoller : MonoBehaviour
 	/// </summary>
 	void Tunel_End()
 	{
-                FixBug = true;
+                TunelCrossed = true;
 				TinelActive = false;
                 
 

@@ -13,7 +13,7 @@ public class RedСontreoller : MonoBehaviour
         GameObject Tunel;
         int TunelRot;
         bool TinelActive;
-        bool FixBug;
+        bool TunelCrossed;
         int TunelIndex=-10;
 
         /// <summary>
@@ -105,10 +105,10 @@ public class RedСontreoller : MonoBehaviour
                                                 // and, below, a diagonal move.
                                                 if (Mathf.Abs (pos_first.x - pos_last.x) < 1* ScaleIndex && Mathf.Abs (pos_first.y - pos_last.y) < 1.2f* ScaleIndex) {
                                                         if (!((pos_first.y > pos_last.y && pos_first.x == pos_last.x) || (pos_first.y < pos_last.y && pos_first.x == pos_last.x))) {
-                                                                // FixBug means this tunnel was already crossed.
+                                                                // This tunnel was already crossed.
                                                                 // Touching it again cuts the trail back to the cell
                                                                 // before it and locks input.
-                                                                if (FixBug) {
+                                                                if (TunelCrossed) {
                                                                         index = TunelIndex - 1;
                                                                         Destroy ();
                                                                         miss = true;
@@ -166,7 +166,7 @@ public class RedСontreoller : MonoBehaviour
                                                Tunel.GetComponent<TunelScripts> ().lineTunel [i].color =Color.white;
                                         }
                                 }
-                                FixBug = false;
+                                TunelCrossed = false;
                                 TinelActive = false;
                         }
 
@@ -203,7 +203,7 @@ public class RedСontreoller : MonoBehaviour
         /// </summary>
         void Tunel_End ()
         {
-                FixBug = true;
+                TunelCrossed = true;
                 TinelActive = false;
                 if (TunelRot == 1) {
                         Tunel.GetComponent<TunelScripts> ().lineTunel [2].color =new Color32 ((byte)236, (byte)100, (byte)111, (byte)255);

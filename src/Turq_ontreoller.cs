@@ -11,7 +11,7 @@ public class TurqСontreoller : MonoBehaviour {
     GameObject Tunel;
     int TunelRot;
     bool TinelActive;
-    bool FixBug;
+    bool TunelCrossed;
     int index;
     int indexRed;
     bool miss;
@@ -87,7 +87,7 @@ public class TurqСontreoller : MonoBehaviour {
                             // Tunnels cannot be entered by a vertical step, because such steps
                             // leave TunelRot unchanged.
                             if (pos_first.y > pos_last.y && pos_first.x == pos_last.x || pos_first.y < pos_last.y && pos_first.x == pos_last.x) {
-                            } else if (FixBug == true) {
+                            } else if (TunelCrossed == true) {
                                 // The tunnel was already crossed once, so touching it again cuts
                                 // the path back to just before the tunnel and blocks input until
                                 // release.
@@ -146,7 +146,7 @@ public class TurqСontreoller : MonoBehaviour {
                 }
             }
             // Cleared once the cut reaches the tunnel, so the tunnel can be entered again.
-            FixBug = false;
+            TunelCrossed = false;
             TinelActive = false;
         }
         // очистка
@@ -176,7 +176,7 @@ public class TurqСontreoller : MonoBehaviour {
     void Tunel_End() {
         // Tunnel_End lights the segment two places from the entry one, the opposite side. For
         // example, rot 2 lights 1 on entry, and leaving with rot 2 lights 3.
-        FixBug = true;
+        TunelCrossed = true;
         TinelActive = false;
         if (TunelRot == 1) {
             Tunel.GetComponent<TunelScripts>().lineTunel[2].color = new Color32(71, 187, 175, 255);
