@@ -12,11 +12,11 @@ public class Global_move : MonoBehaviour
 	public static int global_color;
 
 	public Color32[] ColorClick;
-	SpriteRenderer aa;
+	SpriteRenderer spriteRenderer;
 
 	void Start()
 	{
-		aa = gameObject.GetComponent<SpriteRenderer>();	}
+		spriteRenderer = gameObject.GetComponent<SpriteRenderer>();	}
 
 	void Update()
 	{
@@ -35,7 +35,7 @@ public class Global_move : MonoBehaviour
                     start_levels.CountColor1 = 0;
                     TurqСontreoller.pos_first = hit.collider.gameObject.transform.position;
                     global_color = 1;
-                    aa.color = ColorClick[0];
+                    spriteRenderer.color = ColorClick[0];
                     // Clears ReFin so the controllers stop wiping their paths every frame.
                     start_levels.ReFin = false;
                 }
@@ -45,7 +45,7 @@ public class Global_move : MonoBehaviour
 
                     RedСontreoller.pos_first = hit.collider.gameObject.transform.position;
                     global_color = 2;
-                    aa.color = ColorClick[1];
+                    spriteRenderer.color = ColorClick[1];
                     start_levels.ReFin = false;
                 }
                 else if (hit.collider.gameObject.tag == "purple")
@@ -53,7 +53,7 @@ public class Global_move : MonoBehaviour
                     start_levels.CountColor3 = 0;
                     PurpleСontreoller.pos_first = hit.collider.gameObject.transform.position;
 					global_color = 3;
-                    aa.color = ColorClick[2];
+                    spriteRenderer.color = ColorClick[2];
                     start_levels.ReFin = false;
 				}
                 else if (hit.collider.gameObject.tag == "orange")
@@ -61,7 +61,7 @@ public class Global_move : MonoBehaviour
                     start_levels.CountColor4 = 0;
                     OrangeСontreoller.pos_first = hit.collider.gameObject.transform.position;
 					global_color = 4;
-                    aa.color = ColorClick[3];
+                    spriteRenderer.color = ColorClick[3];
                     start_levels.ReFin = false;
 				}
                 else if (hit.collider.gameObject.tag == "green")
@@ -69,7 +69,7 @@ public class Global_move : MonoBehaviour
                     start_levels.CountColor5 = 0;
                     GreenСontreoller.pos_first = hit.collider.gameObject.transform.position;
 					global_color = 5;
-                    aa.color = ColorClick[4];
+                    spriteRenderer.color = ColorClick[4];
                     start_levels.ReFin = false;
 				}
                 else if (hit.collider.gameObject.tag == "blue")
@@ -77,7 +77,7 @@ public class Global_move : MonoBehaviour
                     start_levels.CountColor6 = 0;
                     BlueСontreoller.pos_first = hit.collider.gameObject.transform.position;
 					global_color = 6;
-                    aa.color = ColorClick[5];
+                    spriteRenderer.color = ColorClick[5];
                     start_levels.ReFin = false;
                 }
                 else if ((hit.collider.gameObject.tag == "Grid") || (hit.collider.gameObject.tag == "end")){
