@@ -176,7 +176,7 @@ public class BlueСontreoller : MonoBehaviour {
             }
             if (Input.GetMouseButtonUp(0))
             {
-                Global_move.global_color = 0;
+                Global_move.global_color = GlobalColor.none;
                 miss = false;
                 // A crossing left unfinished on release is removed from the tunnel entry onward.
                 if (TinelActive) {

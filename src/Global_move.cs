@@ -44,7 +44,7 @@ public class Global_move : MonoBehaviour
                     start_levels.CountColor2 = 0;
 
                     RedСontreoller.pos_first = hit.collider.gameObject.transform.position;
-                    global_color = 2;
+                    global_color = GlobalColor.red;
                     spriteRenderer.color = ColorClick[1];
                     start_levels.ReFin = false;
                 }
@@ -83,7 +83,7 @@ public class Global_move : MonoBehaviour
                 else if ((hit.collider.gameObject.tag == "Grid") || (hit.collider.gameObject.tag == "end")){
                     // Pressing an empty cell or an "end" clears the selection, so no controller
                     // extends.
-                    global_color = 0;
+                    global_color = GlobalColor.none;
                 } else if (hit.collider.gameObject.name == "back")
                 {
                     MenuButton.MenuGo.GetComponent<MenuButton>().UnselectBack();

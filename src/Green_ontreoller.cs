@@ -131,7 +131,7 @@ public class GreenСontreoller : MonoBehaviour {
 
 			if (Input.GetMouseButtonUp(0))
             {
-                Global_move.global_color = 0;
+                Global_move.global_color = GlobalColor.none;
 				miss = false;
 				if (TinelActive)
 				{

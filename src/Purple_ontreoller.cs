@@ -163,7 +163,7 @@ public class PurpleСontreoller : MonoBehaviour
 						}
 
 		if (Input.GetMouseButtonUp (0)) {
-						Global_move.global_color = 0;
+						Global_move.global_color = GlobalColor.none;
 						miss = false;
 
 						if (TinelActive == true) {

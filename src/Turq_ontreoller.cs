@@ -110,7 +110,7 @@ public class TurqСontreoller : MonoBehaviour {
                 }
             }
             if (Input.GetMouseButtonUp(0)) {
-                Global_move.global_color = 0;
+                Global_move.global_color = GlobalColor.none;
                 miss = false;
                 if (TinelActive == true) {
                     // Releasing the button inside a tunnel cuts the path back to the cell before
