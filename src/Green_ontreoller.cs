@@ -34,7 +34,7 @@ public class GreenСontreoller : MonoBehaviour {
         {
             if (Input.GetMouseButton(0)  && miss==false)
             {
-				RaycastHit2D collider_raykast = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+				RaycastHit2D collider_raykast = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 				if (collider_raykast.collider != null) 
 				{
 					if (collider_raykast.collider.gameObject.tag == "Grid" && collider_raykast.collider.gameObject.transform.position != pos_first)

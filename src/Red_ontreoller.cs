@@ -39,7 +39,7 @@ public class RedСontreoller : MonoBehaviour
 						// miss locks drawing after the end cell is reached or a crossed tunnel is
 						// touched again. It stays locked until the button is released.
 						if (Input.GetMouseButton (0)	&& !miss) {
-								RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint((Vector2)Input.mousePosition), Vector2.zero);
+								RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 								if (hit.collider!=null) {
 										// Hovering the head cell itself is ignored, so holding
 										// still adds nothing.
@@ -186,13 +186,13 @@ public class RedСontreoller : MonoBehaviour
         {
                 TinelActive = true;
                 if (TunelRot == 1) {
-                        Tunel.GetComponent<TunelScripts> ().lineTunel [0].color =  new Color32 ((byte)236, (byte)100, (byte)111, (byte)255);
+                        Tunel.GetComponent<TunelScripts> ().lineTunel [0].color =  new Color32 (236, 100, 111, 255);
                 } else if (TunelRot == 2) {
-                        Tunel.GetComponent<TunelScripts> ().lineTunel [1].color =  new Color32 ((byte)236, (byte)100, (byte)111, (byte)255);
+                        Tunel.GetComponent<TunelScripts> ().lineTunel [1].color =  new Color32 (236, 100, 111, 255);
                 } else if (TunelRot == 3) {
-                        Tunel.GetComponent<TunelScripts> ().lineTunel [2].color =  new Color32 ((byte)236, (byte)100, (byte)111, (byte)255);
+                        Tunel.GetComponent<TunelScripts> ().lineTunel [2].color =  new Color32 (236, 100, 111, 255);
                 } else if (TunelRot == 4) {
-                        Tunel.GetComponent<TunelScripts> ().lineTunel [3].color =  new Color32 ((byte)236, (byte)100, (byte)111, (byte)255);
+                        Tunel.GetComponent<TunelScripts> ().lineTunel [3].color =  new Color32 (236, 100, 111, 255);
                 }
         }
 
@@ -206,13 +206,13 @@ public class RedСontreoller : MonoBehaviour
                 TunelCrossed = true;
                 TinelActive = false;
                 if (TunelRot == 1) {
-                        Tunel.GetComponent<TunelScripts> ().lineTunel [2].color =new Color32 ((byte)236, (byte)100, (byte)111, (byte)255);
+                        Tunel.GetComponent<TunelScripts> ().lineTunel [2].color =new Color32 (236, 100, 111, 255);
                 } else if (TunelRot == 2) {
-                        Tunel.GetComponent<TunelScripts> ().lineTunel [3].color =new Color32 ((byte)236, (byte)100, (byte)111, (byte)255);
+                        Tunel.GetComponent<TunelScripts> ().lineTunel [3].color =new Color32 (236, 100, 111, 255);
                 } else if (TunelRot == 3) {
-                        Tunel.GetComponent<TunelScripts> ().lineTunel [0].color =new Color32 ((byte)236, (byte)100, (byte)111, (byte)255);
+                        Tunel.GetComponent<TunelScripts> ().lineTunel [0].color =new Color32 (236, 100, 111, 255);
                 } else if (TunelRot == 4) {
-                        Tunel.GetComponent<TunelScripts> ().lineTunel [1].color =new Color32 ((byte)236, (byte)100, (byte)111, (byte)255);
+                        Tunel.GetComponent<TunelScripts> ().lineTunel [1].color =new Color32 (236, 100, 111, 255);
                 }
         }
 
@@ -257,7 +257,7 @@ public class RedСontreoller : MonoBehaviour
                     lineR.transform.parent = start_levels.ObjectTime.transform;
             } 
             else if (pos_first.x < pos_last.x && pos_first.y < pos_last.y) {
-                GameObject lineR =Instantiate (Lines , new Vector3 (pos_last.x, pos_last.y, 0), Quaternion.Euler (0, 0, 120))as GameObject;;
+                GameObject lineR =Instantiate (Lines , new Vector3 (pos_last.x, pos_last.y, 0), Quaternion.Euler (0, 0, 120))as GameObject;
                     RadLine.Add (lineR);
                     lineR.transform.parent = start_levels.ObjectTime.transform; 
                     TunelRot = 3;

@@ -146,7 +146,7 @@ public class start_levels : MonoBehaviour
         int flip = 0;
         int temp_int=0;
         string[] temp_string = { "," };
-        string[] splitStrings = lines_ends.Split(temp_string, StringSplitOptions.RemoveEmptyEntries);;
+        string[] splitStrings = lines_ends.Split(temp_string, StringSplitOptions.RemoveEmptyEntries);
         // One start and one end per colour, so "t033,t38" gives 1. An odd count rounds down.
         Finish = splitStrings.Length / 2;
         string[] other_mass= other.Split(temp_string, StringSplitOptions.RemoveEmptyEntries);
