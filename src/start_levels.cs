@@ -120,13 +120,12 @@ public class start_levels : MonoBehaviour
     /// </summary>
     public static void Retry()
     {
-        int num = 0;
-        CountColor6 = num;
-        CountColor5 = num;
-        CountColor4 = num;
-        CountColor3 = num;
-        CountColor2 = num;
-        CountColor1 = num;
+        CountColor6 = 0;
+        CountColor5 = 0;
+        CountColor4 = 0;
+        CountColor3 = 0;
+        CountColor2 = 0;
+        CountColor1 = 0;
     }
     /// <summary>
     /// Builds one level. The seven (low, high) pairs give the playable cell numbers, exclusive at
@@ -304,13 +303,12 @@ public class start_levels : MonoBehaviour
     /// </summary>
     public static void Classic(int _lvl)
     {
-        int num= 0;
-        CountColor6 = num;
-        CountColor5 = num;
-        CountColor4 = num;
-        CountColor3 = num;
-        CountColor2 = num;
-        CountColor1 = num;
+        CountColor6 = 0;
+        CountColor5 = 0;
+        CountColor4 = 0;
+        CountColor3 = 0;
+        CountColor2 = 0;
+        CountColor1 = 0;
         switch (_lvl)
         {
             //turquoise
@@ -347,13 +345,12 @@ public class start_levels : MonoBehaviour
     /// </summary>
     public static void Hindrance(int _lvl)
     {
-        int num = 0;
-        CountColor6 = num;
-        CountColor5 = num;
-        CountColor4 = num;
-        CountColor3 = num;
-        CountColor2 = num;
-        CountColor1 = num;
+        CountColor6 = 0;
+        CountColor5 = 0;
+        CountColor4 = 0;
+        CountColor3 = 0;
+        CountColor2 = 0;
+        CountColor1 = 0;
         switch (_lvl)
         {
             case 1: { Smart(1, 1, 11, 11, 24, 27, 31, 39, 41, 41, 51, 51, 61, 61, "p033,p38", "s00032,b35"); break; }
@@ -388,13 +385,12 @@ public class start_levels : MonoBehaviour
     /// </summary>
     public static void Tunel(int _lvl)
     {
-        int num = 0;
-        CountColor6 = num;
-        CountColor5 = num;
-        CountColor4 = num;
-        CountColor3 = num;
-        CountColor2 = num;
-        CountColor1 = num;
+        CountColor6 = 0;
+        CountColor5 = 0;
+        CountColor4 = 0;
+        CountColor3 = 0;
+        CountColor2 = 0;
+        CountColor1 = 0;
         switch (_lvl)
         {
             case 1: { Smart(1, 1, 11, 11, 22, 30, 31, 37, 42, 50, 51, 51, 61, 61, "r523,r49,p033,p35,t143,t29", "s20032,t36"); break; }
@@ -429,13 +425,12 @@ public class start_levels : MonoBehaviour
     /// </summary>
     public static void Time(int _lvl)
     {
-        int num = 0;
-        CountColor6 = num;
-        CountColor5 = num;
-        CountColor4 = num;
-        CountColor3 = num;
-        CountColor2 = num;
-        CountColor1 = num;
+        CountColor6 = 0;
+        CountColor5 = 0;
+        CountColor4 = 0;
+        CountColor3 = 0;
+        CountColor2 = 0;
+        CountColor1 = 0;
         switch (_lvl)
         {
             case 1: { Smart(2, 9, 11, 19, 21, 29, 31, 38, 41, 49, 51, 59, 62, 69, "r333,r56,p424,p47,t035,t58,o244,o17", "s51034,t32,b27,b46,b53,b65"); break; }
