@@ -75,7 +75,7 @@ public class MenuButton : MonoBehaviour
 
 		private void Start ()
 		{
-				MenuButton.MenuGo = base.gameObject;
+				MenuGo = gameObject;
 				// Font sizes follow screen width, so a 720 px wide screen gives rank names 60 and
 				// descriptions 36.
 				NameRanks.fontSize = Screen.width / 12;
@@ -90,7 +90,7 @@ public class MenuButton : MonoBehaviour
 				// SpriteRank is saved as an index into SpriteRank, so it must stay within the
 				// array's bounds.
 				RankIcon.sprite = SpriteRank [PlayerPrefs.GetInt("SpriteRank")];
-				MenuButton.AnimMenu = base.gameObject.GetComponent<Animator> ();
+				AnimMenu = gameObject.GetComponent<Animator> ();
 				// The interstitial is loaded once here so it is ready by the time ShowBunner first
 				// runs.
 				if (!reclama) {
@@ -115,7 +115,7 @@ public class MenuButton : MonoBehaviour
 				// Spawned objects are destroyed before the list is cleared, so none are left in
 				// the scene without a reference.
 				foreach (GameObject item in start_levels.MassObjects) {
-						UnityEngine.Object.Destroy (item);
+						Destroy (item);
 				}
 				foreach (GameObject gO in start_levels.prefabsS) {
 						gO.SetActive (true);
@@ -275,7 +275,7 @@ public class MenuButton : MonoBehaviour
 								// TableNew_Temp_Dest makes sure only one TableNew copy is created
 								// while the main menu is open; leaving the level list resets it.
 								if (PlayerPrefs.GetInt ("TableNew") == 0 && !TableNew_Temp_Dest) {
-										TableNew_Temp = UnityEngine.Object.Instantiate (TableNew) as GameObject;
+										TableNew_Temp = Instantiate (TableNew) as GameObject;
 										TableNew_Temp_Dest = true;
 								}
 								// Escape quits only from the main menu, not from the level list.
@@ -353,7 +353,7 @@ public class MenuButton : MonoBehaviour
 				// Any collider other than these three names is taken as a level button.
 				if (NameObjectClick != "Esc" && NameObjectClick != "next" && NameObjectClick != "home") {
 						LevlGo.transform.localPosition = new Vector2 (12f, 0f);
-						MenuButton.AnimMenu.SetInteger ("Play", 1);
+						AnimMenu.SetInteger ("Play", 1);
 						SlectPacks ();
 						if (AdmobVNTIS.jo != null) {
 								AdmobVNTIS.jo.Call ("removeBanner");
@@ -363,7 +363,7 @@ public class MenuButton : MonoBehaviour
 						if (lvl < 25) {
 								lvl++;
 								NextLvl ();
-								MenuButton.AnimMenu.SetInteger ("Play", 1);
+								AnimMenu.SetInteger ("Play", 1);
 								Menu = false;
 								if (AdmobVNTIS.jo != null) {
 										AdmobVNTIS.jo.Call ("removeBanner");
@@ -371,30 +371,30 @@ public class MenuButton : MonoBehaviour
 						} else {
 								SelectGO.transform.localPosition = new Vector2 (6f, 12f);
 								LevlGo.transform.localPosition = new Vector2 (12f, 12f);
-								MenuButton.AnimMenu.SetBool ("Click", false);
+								AnimMenu.SetBool ("Click", false);
 								status = "MainMenu";
 								Packs = 0;
 								TableNew_Temp_Dest = false;
 								// The TableLike panel is shown again until "like" has been pressed
 								// once.
 								if (PlayerPrefs.GetInt ("TableLike") == 0) {
-										TableLike_Temp = UnityEngine.Object.Instantiate (TableLike) as GameObject;
+										TableLike_Temp = Instantiate (TableLike) as GameObject;
 								}
 						}
 				} else if (NameObjectClick == "Esc") {
-						MenuButton.AnimMenu.SetBool ("Click", false);
+						AnimMenu.SetBool ("Click", false);
 						status = "MainMenu";
 						Packs = 0;
 						TableNew_Temp_Dest = false;
 				} else if (NameObjectClick == "home") {
 						SelectGO.transform.localPosition = new Vector2 (6f, 12f);
 						LevlGo.transform.localPosition = new Vector2 (12f, 12f);
-						MenuButton.AnimMenu.SetBool ("Click", false);
+						AnimMenu.SetBool ("Click", false);
 						status = "MainMenu";
 						Packs = 0;
 						TableNew_Temp_Dest = false;
 						if (PlayerPrefs.GetInt ("TableLike") == 0) {
-								TableLike_Temp = UnityEngine.Object.Instantiate (TableLike) as GameObject;
+								TableLike_Temp = Instantiate (TableLike) as GameObject;
 						}
 				}
 		}
@@ -423,8 +423,8 @@ public class MenuButton : MonoBehaviour
 		/// </summary>
 		private void Unselect (int q)
 		{
-				foreach (GameObject gameObject in BgNumbersLvl) {
-						gameObject.SetActive (true);
+				foreach (GameObject bg in BgNumbersLvl) {
+						bg.SetActive (true);
 				}
 				NameSprite.sprite = SelectLVLname [q];
 				string[] separator = new string[1] { "," };
@@ -452,43 +452,43 @@ public class MenuButton : MonoBehaviour
 				if (NameObjectClick == "classic") {
 						Packs = 1;
 						Unselect (0);
-						MenuButton.AnimMenu.SetBool ("Click", true);
+						AnimMenu.SetBool ("Click", true);
 						status = "SelectLvl";
 						if (!TableLike_Temp_Dest) {
-								UnityEngine.Object.Destroy (TableLike_Temp);
+								Destroy (TableLike_Temp);
 						}
 						if (!TableLike_Temp_Dest) {
-								UnityEngine.Object.Destroy (TableTime_Temp);
+								Destroy (TableTime_Temp);
 						}
-						UnityEngine.Object.Destroy (TableNew_Temp);
+						Destroy (TableNew_Temp);
 				} else if (NameObjectClick == "hindrance") {
 						Packs = 3;
 						Unselect (1);
-						MenuButton.AnimMenu.SetBool ("Click", true);
+						AnimMenu.SetBool ("Click", true);
 						status = "SelectLvl";
 						if (!TableLike_Temp_Dest) {
-								UnityEngine.Object.Destroy (TableLike_Temp);
+								Destroy (TableLike_Temp);
 						}
 						if (!TableLike_Temp_Dest) {
-								UnityEngine.Object.Destroy (TableTime_Temp);
+								Destroy (TableTime_Temp);
 						}
-						UnityEngine.Object.Destroy (TableNew_Temp);
+						Destroy (TableNew_Temp);
 				} else if (NameObjectClick == "splitter") {
 						// The first visit to splitter dismisses TableNew for good.
 						if (PlayerPrefs.GetInt ("TableNew") == 0) {
-								UnityEngine.Object.Destroy (TableNew_Temp);
+								Destroy (TableNew_Temp);
 								PlayerPrefs.SetInt ("TableNew", 1);
 						}
 						if (!TableLike_Temp_Dest) {
-								UnityEngine.Object.Destroy (TableLike_Temp);
+								Destroy (TableLike_Temp);
 						}
 						if (!TableLike_Temp_Dest) {
-								UnityEngine.Object.Destroy (TableTime_Temp);
+								Destroy (TableTime_Temp);
 						}
 						// Below SpriteRank 5 the TableTime panel is shown in place of loading
 						// scene 1.
 						if (PlayerPrefs.GetInt ("SpriteRank") < 5) {
-								TableTime_Temp = UnityEngine.Object.Instantiate (TableTime) as GameObject;
+								TableTime_Temp = Instantiate (TableTime) as GameObject;
 								TableTime_Temp_Dest = true;
 						} else {
 								TimeLevelsBool = true;
@@ -500,15 +500,15 @@ public class MenuButton : MonoBehaviour
 				} else if (NameObjectClick == "tunel") {
 						Packs = 2;
 						Unselect (5);
-						MenuButton.AnimMenu.SetBool ("Click", true);
+						AnimMenu.SetBool ("Click", true);
 						status = "SelectLvl";
 						if (!TableLike_Temp_Dest) {
-								UnityEngine.Object.Destroy (TableLike_Temp);
+								Destroy (TableLike_Temp);
 						}
 						if (!TableLike_Temp_Dest) {
-								UnityEngine.Object.Destroy (TableTime_Temp);
+								Destroy (TableTime_Temp);
 						}
-						UnityEngine.Object.Destroy (TableNew_Temp);
+						Destroy (TableNew_Temp);
 				} else if (NameObjectClick == "play") {
 						Application.OpenURL ("https://play.google.com/store/apps/developer?id=LorvaVia");
 				} else if (NameObjectClick == "like") {
