@@ -156,9 +156,9 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void HubuhhbTestWritesTest ()
+	public void TestScriptWritesTest ()
 	{
-		new GameObject ("test").AddComponent<hubuhhb> ().Test ();
+		new GameObject ("test").AddComponent<TestScript> ().Test ();
 		Assert.Equal ("Test\n", Printed ());
 	}
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class hubuhhb : MonoBehaviour {
+public class TestScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
