@@ -212,7 +212,7 @@ public class TimeSceneController : MonoBehaviour
 						}
 						if(GUI.Button (new Rect ((Screen.width / 2) - Screen.width / 8/2, Screen.height-Screen.height/12, Screen.width/8, Screen.height/12), string.Empty,GUIStyle.none))
                         {
-                           		// ReFin makes RedСontreoller clear its trail on its next Update.
+                           		// ReFin makes every colour controller clear its line on its next Update.
                            		start_levels.ReFin = true;
 								start_levels.Retry ();		
 						}
